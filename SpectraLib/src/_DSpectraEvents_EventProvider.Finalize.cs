@@ -10,16 +10,15 @@ namespace SpectraLib
 		/// </summary>
 		private void Finalize()
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				try
 				{
 					if (this.m_ConnectionPoint != null)
 					{
-						foreach (_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper in this.m_aEventSinkHelpers)
+						foreach (_DSpectraEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
 						{
-							this.m_ConnectionPoint.Unadvise(_DSpectraEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 						}
 						Marshal.ReleaseComObject(this.m_ConnectionPoint);
 					}

@@ -45,7 +45,7 @@ namespace SpectraLib
 			// FindConnectionPoint returns void, so a failing HRESULT surfaces as an exception.
 			// m_ConnectionPoint then stays null and the next add tries Init again.
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out connectionPoint);
-			this.m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+			this.m_ConnectionPoint = connectionPoint;
 			// Replaces any earlier list. That is harmless, because the list is set to null
 			// together with the connection point.
 			this.m_aEventSinkHelpers = new ArrayList();
@@ -55,10 +55,9 @@ namespace SpectraLib
 		/// </summary>
 		public void add_Click(_DSpectraEvents_ClickEventHandler handler)
 		{
-			object obj = this;
 			// All add and remove methods lock this instance, so the list and the connection point
 			// change together.
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_ConnectionPoint == null)
 				{
@@ -66,16 +65,16 @@ namespace SpectraLib
 				}
 				// A new sink is created on every add. Adding the same handler twice gives two
 				// connections, and each one needs its own remove.
-				_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = new _DSpectraEvents_SinkHelper();
+				_DSpectraEvents_SinkHelper sinkHelper = new _DSpectraEvents_SinkHelper();
 				int pdwCookie = 0;
 				// If Advise throws, the helper is never added to the list, so nothing is left to
 				// unadvise.
-				this.m_ConnectionPoint.Advise(_DSpectraEvents_SinkHelper, out pdwCookie);
+				this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
 				// The cookie is the only handle Unadvise accepts, so it must be kept with the
 				// sink.
-				_DSpectraEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_DSpectraEvents_SinkHelper.m_ClickDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_DSpectraEvents_SinkHelper);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_ClickDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -83,8 +82,7 @@ namespace SpectraLib
 		/// </summary>
 		public void remove_Click(_DSpectraEvents_ClickEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				// Null when nothing was ever added or the last sink was removed. Removing then
 				// does nothing, as it does for a handler that is not found.
@@ -93,16 +91,16 @@ namespace SpectraLib
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int i = 0; i < count; i++)
 					{
-						_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+						_DSpectraEvents_SinkHelper sinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
 						// Delegate Equals matches the same target and method, so passing an
 						// equivalent new delegate instance also works. Only the first matching
 						// sink is removed on each call.
-						if (_DSpectraEvents_SinkHelper.m_ClickDelegate != null && _DSpectraEvents_SinkHelper.m_ClickDelegate.Equals(handler))
+						if (sinkHelper.m_ClickDelegate != null && sinkHelper.m_ClickDelegate.Equals(handler))
 						{
 							// The loop breaks right after this, so shifting later indices never
 							// affects the iteration.
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(_DSpectraEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							// count was read before RemoveAt, so 1 means the list is now empty.
 							// The connection point is released and both fields are nulled so that
 							// a later add calls Init again.
@@ -111,7 +109,6 @@ namespace SpectraLib
 								Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
-								break;
 							}
 							break;
 						}
@@ -124,19 +121,18 @@ namespace SpectraLib
 		/// </summary>
 		public void add_DblClick(_DSpectraEvents_DblClickEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = new _DSpectraEvents_SinkHelper();
+				_DSpectraEvents_SinkHelper sinkHelper = new _DSpectraEvents_SinkHelper();
 				int pdwCookie = 0;
-				this.m_ConnectionPoint.Advise(_DSpectraEvents_SinkHelper, out pdwCookie);
-				_DSpectraEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_DSpectraEvents_SinkHelper.m_DblClickDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_DSpectraEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_DblClickDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -144,25 +140,23 @@ namespace SpectraLib
 		/// </summary>
 		public void remove_DblClick(_DSpectraEvents_DblClickEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int i = 0; i < count; i++)
 					{
-						_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-						if (_DSpectraEvents_SinkHelper.m_DblClickDelegate != null && _DSpectraEvents_SinkHelper.m_DblClickDelegate.Equals(handler))
+						_DSpectraEvents_SinkHelper sinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+						if (sinkHelper.m_DblClickDelegate != null && sinkHelper.m_DblClickDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(_DSpectraEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count == 1)
 							{
 								Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
-								break;
 							}
 							break;
 						}
@@ -175,19 +169,18 @@ namespace SpectraLib
 		/// </summary>
 		public void add_MouseDown(_DSpectraEvents_MouseDownEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = new _DSpectraEvents_SinkHelper();
+				_DSpectraEvents_SinkHelper sinkHelper = new _DSpectraEvents_SinkHelper();
 				int pdwCookie = 0;
-				this.m_ConnectionPoint.Advise(_DSpectraEvents_SinkHelper, out pdwCookie);
-				_DSpectraEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_DSpectraEvents_SinkHelper.m_MouseDownDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_DSpectraEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_MouseDownDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -195,25 +188,23 @@ namespace SpectraLib
 		/// </summary>
 		public void remove_MouseDown(_DSpectraEvents_MouseDownEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int i = 0; i < count; i++)
 					{
-						_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-						if (_DSpectraEvents_SinkHelper.m_MouseDownDelegate != null && _DSpectraEvents_SinkHelper.m_MouseDownDelegate.Equals(handler))
+						_DSpectraEvents_SinkHelper sinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+						if (sinkHelper.m_MouseDownDelegate != null && sinkHelper.m_MouseDownDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(_DSpectraEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count == 1)
 							{
 								Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
-								break;
 							}
 							break;
 						}
@@ -226,19 +217,18 @@ namespace SpectraLib
 		/// </summary>
 		public void add_MouseMove(_DSpectraEvents_MouseMoveEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = new _DSpectraEvents_SinkHelper();
+				_DSpectraEvents_SinkHelper sinkHelper = new _DSpectraEvents_SinkHelper();
 				int pdwCookie = 0;
-				this.m_ConnectionPoint.Advise(_DSpectraEvents_SinkHelper, out pdwCookie);
-				_DSpectraEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_DSpectraEvents_SinkHelper.m_MouseMoveDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_DSpectraEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_MouseMoveDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -246,25 +236,23 @@ namespace SpectraLib
 		/// </summary>
 		public void remove_MouseMove(_DSpectraEvents_MouseMoveEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int i = 0; i < count; i++)
 					{
-						_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-						if (_DSpectraEvents_SinkHelper.m_MouseMoveDelegate != null && _DSpectraEvents_SinkHelper.m_MouseMoveDelegate.Equals(handler))
+						_DSpectraEvents_SinkHelper sinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+						if (sinkHelper.m_MouseMoveDelegate != null && sinkHelper.m_MouseMoveDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(_DSpectraEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count == 1)
 							{
 								Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
-								break;
 							}
 							break;
 						}
@@ -277,19 +265,18 @@ namespace SpectraLib
 		/// </summary>
 		public void add_MouseUp(_DSpectraEvents_MouseUpEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = new _DSpectraEvents_SinkHelper();
+				_DSpectraEvents_SinkHelper sinkHelper = new _DSpectraEvents_SinkHelper();
 				int pdwCookie = 0;
-				this.m_ConnectionPoint.Advise(_DSpectraEvents_SinkHelper, out pdwCookie);
-				_DSpectraEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_DSpectraEvents_SinkHelper.m_MouseUpDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_DSpectraEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_MouseUpDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -297,25 +284,23 @@ namespace SpectraLib
 		/// </summary>
 		public void remove_MouseUp(_DSpectraEvents_MouseUpEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int i = 0; i < count; i++)
 					{
-						_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-						if (_DSpectraEvents_SinkHelper.m_MouseUpDelegate != null && _DSpectraEvents_SinkHelper.m_MouseUpDelegate.Equals(handler))
+						_DSpectraEvents_SinkHelper sinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+						if (sinkHelper.m_MouseUpDelegate != null && sinkHelper.m_MouseUpDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(_DSpectraEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count == 1)
 							{
 								Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
-								break;
 							}
 							break;
 						}
@@ -328,19 +313,18 @@ namespace SpectraLib
 		/// </summary>
 		public void add_OnDeviceAdded(_DSpectraEvents_OnDeviceAddedEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = new _DSpectraEvents_SinkHelper();
+				_DSpectraEvents_SinkHelper sinkHelper = new _DSpectraEvents_SinkHelper();
 				int pdwCookie = 0;
-				this.m_ConnectionPoint.Advise(_DSpectraEvents_SinkHelper, out pdwCookie);
-				_DSpectraEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_DSpectraEvents_SinkHelper.m_OnDeviceAddedDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_DSpectraEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_OnDeviceAddedDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -348,25 +332,23 @@ namespace SpectraLib
 		/// </summary>
 		public void remove_OnDeviceAdded(_DSpectraEvents_OnDeviceAddedEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int i = 0; i < count; i++)
 					{
-						_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-						if (_DSpectraEvents_SinkHelper.m_OnDeviceAddedDelegate != null && _DSpectraEvents_SinkHelper.m_OnDeviceAddedDelegate.Equals(handler))
+						_DSpectraEvents_SinkHelper sinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+						if (sinkHelper.m_OnDeviceAddedDelegate != null && sinkHelper.m_OnDeviceAddedDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(_DSpectraEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count == 1)
 							{
 								Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
-								break;
 							}
 							break;
 						}
@@ -379,19 +361,18 @@ namespace SpectraLib
 		/// </summary>
 		public void add_OnDeviceRemoved(_DSpectraEvents_OnDeviceRemovedEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = new _DSpectraEvents_SinkHelper();
+				_DSpectraEvents_SinkHelper sinkHelper = new _DSpectraEvents_SinkHelper();
 				int pdwCookie = 0;
-				this.m_ConnectionPoint.Advise(_DSpectraEvents_SinkHelper, out pdwCookie);
-				_DSpectraEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_DSpectraEvents_SinkHelper.m_OnDeviceRemovedDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_DSpectraEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_OnDeviceRemovedDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -399,25 +380,23 @@ namespace SpectraLib
 		/// </summary>
 		public void remove_OnDeviceRemoved(_DSpectraEvents_OnDeviceRemovedEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int i = 0; i < count; i++)
 					{
-						_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-						if (_DSpectraEvents_SinkHelper.m_OnDeviceRemovedDelegate != null && _DSpectraEvents_SinkHelper.m_OnDeviceRemovedDelegate.Equals(handler))
+						_DSpectraEvents_SinkHelper sinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+						if (sinkHelper.m_OnDeviceRemovedDelegate != null && sinkHelper.m_OnDeviceRemovedDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(_DSpectraEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count == 1)
 							{
 								Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
-								break;
 							}
 							break;
 						}
@@ -430,19 +409,18 @@ namespace SpectraLib
 		/// </summary>
 		public void add_OnActivated(_DSpectraEvents_OnActivatedEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = new _DSpectraEvents_SinkHelper();
+				_DSpectraEvents_SinkHelper sinkHelper = new _DSpectraEvents_SinkHelper();
 				int pdwCookie = 0;
-				this.m_ConnectionPoint.Advise(_DSpectraEvents_SinkHelper, out pdwCookie);
-				_DSpectraEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_DSpectraEvents_SinkHelper.m_OnActivatedDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_DSpectraEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_OnActivatedDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -450,25 +428,23 @@ namespace SpectraLib
 		/// </summary>
 		public void remove_OnActivated(_DSpectraEvents_OnActivatedEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int i = 0; i < count; i++)
 					{
-						_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-						if (_DSpectraEvents_SinkHelper.m_OnActivatedDelegate != null && _DSpectraEvents_SinkHelper.m_OnActivatedDelegate.Equals(handler))
+						_DSpectraEvents_SinkHelper sinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+						if (sinkHelper.m_OnActivatedDelegate != null && sinkHelper.m_OnActivatedDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(_DSpectraEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count == 1)
 							{
 								Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
-								break;
 							}
 							break;
 						}
@@ -481,19 +457,18 @@ namespace SpectraLib
 		/// </summary>
 		public void add_OnDeactivated(_DSpectraEvents_OnDeactivatedEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
-				_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = new _DSpectraEvents_SinkHelper();
+				_DSpectraEvents_SinkHelper sinkHelper = new _DSpectraEvents_SinkHelper();
 				int pdwCookie = 0;
-				this.m_ConnectionPoint.Advise(_DSpectraEvents_SinkHelper, out pdwCookie);
-				_DSpectraEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_DSpectraEvents_SinkHelper.m_OnDeactivatedDelegate = handler;
-				this.m_aEventSinkHelpers.Add(_DSpectraEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_OnDeactivatedDelegate = handler;
+				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 		/// <summary>
@@ -501,25 +476,23 @@ namespace SpectraLib
 		/// </summary>
 		public void remove_OnDeactivated(_DSpectraEvents_OnDeactivatedEventHandler handler)
 		{
-			object obj = this;
-			lock (obj)
+			lock (this)
 			{
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int i = 0; i < count; i++)
 					{
-						_DSpectraEvents_SinkHelper _DSpectraEvents_SinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-						if (_DSpectraEvents_SinkHelper.m_OnDeactivatedDelegate != null && _DSpectraEvents_SinkHelper.m_OnDeactivatedDelegate.Equals(handler))
+						_DSpectraEvents_SinkHelper sinkHelper = (_DSpectraEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+						if (sinkHelper.m_OnDeactivatedDelegate != null && sinkHelper.m_OnDeactivatedDelegate.Equals(handler))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(i);
-							this.m_ConnectionPoint.Unadvise(_DSpectraEvents_SinkHelper.m_dwCookie);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count == 1)
 							{
 								Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
-								break;
 							}
 							break;
 						}
