@@ -3,7 +3,6 @@ using System;
 using System.Runtime.InteropServices;
 using ComTypes = System.Runtime.InteropServices.ComTypes;
 using System.Collections;
-using Microsoft.Win32;
 
 // Class that manages the connections
 internal sealed partial class _DATVideoEvents_EventProvider : _DATVideoEvents_Event, IDisposable
@@ -21,9 +20,9 @@ internal sealed partial class _DATVideoEvents_EventProvider : _DATVideoEvents_Ev
     ComTypes.IConnectionPoint connectionPoint = null;
     // Identifies the outgoing event interface whose connection point is looked up on the
     // container.
-    Guid tmp = new Guid(0x84978e18, 0x99d6, 0x477B, 0x9c, 0x5a, 0x8d, 0xb3, 0xe4, 0xf7, 0x80, 0x9d);
-    m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out connectionPoint);
-    m_ConnectionPoint = (ComTypes.IConnectionPoint)connectionPoint;
+    Guid riid = new Guid(0x84978e18, 0x99d6, 0x477B, 0x9c, 0x5a, 0x8d, 0xb3, 0xe4, 0xf7, 0x80, 0x9d);
+    m_ConnectionPointContainer.FindConnectionPoint(ref riid, out connectionPoint);
+    m_ConnectionPoint = connectionPoint;
     m_aEventSinkHelpers = new ArrayList();
   }
 
