@@ -353,8 +353,7 @@ namespace AxATVideoLib
 			{
 				throw new AxHost.InvalidActiveXStateException("Activate", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			bool retVal = ocx.Activate();
-			return retVal;
+			return ocx.Activate();
 		}
 
 		public virtual void Deactivate()
@@ -376,8 +375,7 @@ namespace AxATVideoLib
 			{
 				throw new AxHost.InvalidActiveXStateException("Snap", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			int retVal = ocx.Snap();
-			return retVal;
+			return ocx.Snap();
 		}
 
 		/// <summary>
@@ -402,8 +400,7 @@ namespace AxATVideoLib
 			{
 				throw new AxHost.InvalidActiveXStateException("Properties", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			int retVal = ocx.Properties();
-			return retVal;
+			return ocx.Properties();
 		}
 
 		/// <summary>
