@@ -9,7 +9,7 @@ namespace AxSpectraLib
     /// With ClassInterfaceType.None, COM sees only the _DSpectraEvents members, so the control
     /// reaches this sink only through that event interface.
     /// </summary>
-    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    [ClassInterface(ClassInterfaceType.None)]
     public class AxSpectraEventMulticaster : SpectraLib._DSpectraEvents
     {
         
@@ -26,7 +26,7 @@ namespace AxSpectraLib
         
         public virtual void Click()
         {
-            System.EventArgs e = new System.EventArgs();
+            EventArgs e = new EventArgs();
             // The wrapper, not this sink, is passed as sender, so application handlers see the
             // hosting control.
             parent.RaiseOnClickEvent(parent, e);
@@ -34,50 +34,50 @@ namespace AxSpectraLib
         
         public virtual void DblClick()
         {
-            System.EventArgs e = new System.EventArgs();
+            EventArgs e = new EventArgs();
             parent.RaiseOnDblClick(parent, e);
         }
         
         public virtual void MouseDown(short button, short shift, int x, int y)
         {
             // Button, shift and coordinates are passed on unchanged, with no unit conversion here.
-            AxSpectraLib._DSpectraEvents_MouseDownEvent e = new AxSpectraLib._DSpectraEvents_MouseDownEvent(button, shift, x, y);
+            _DSpectraEvents_MouseDownEvent e = new _DSpectraEvents_MouseDownEvent(button, shift, x, y);
             parent.RaiseOnMouseDownEvent(parent, e);
         }
         
         public virtual void MouseMove(short button, short shift, int x, int y)
         {
-            AxSpectraLib._DSpectraEvents_MouseMoveEvent e = new AxSpectraLib._DSpectraEvents_MouseMoveEvent(button, shift, x, y);
+            _DSpectraEvents_MouseMoveEvent e = new _DSpectraEvents_MouseMoveEvent(button, shift, x, y);
             parent.RaiseOnMouseMoveEvent(parent, e);
         }
         
         public virtual void MouseUp(short button, short shift, int x, int y)
         {
-            AxSpectraLib._DSpectraEvents_MouseUpEvent e = new AxSpectraLib._DSpectraEvents_MouseUpEvent(button, shift, x, y);
+            _DSpectraEvents_MouseUpEvent e = new _DSpectraEvents_MouseUpEvent(button, shift, x, y);
             parent.RaiseOnMouseUpEvent(parent, e);
         }
         
         public virtual void OnDeviceAdded()
         {
-            System.EventArgs e = new System.EventArgs();
+            EventArgs e = new EventArgs();
             parent.RaiseOnOnDeviceAdded(parent, e);
         }
         
         public virtual void OnDeviceRemoved()
         {
-            System.EventArgs e = new System.EventArgs();
+            EventArgs e = new EventArgs();
             parent.RaiseOnOnDeviceRemoved(parent, e);
         }
         
         public virtual void OnActivated()
         {
-            System.EventArgs e = new System.EventArgs();
+            EventArgs e = new EventArgs();
             parent.RaiseOnOnActivated(parent, e);
         }
         
         public virtual void OnDeactivated()
         {
-            System.EventArgs e = new System.EventArgs();
+            EventArgs e = new EventArgs();
             parent.RaiseOnOnDeactivated(parent, e);
         }
     }
