@@ -157,7 +157,7 @@ namespace SpectraLib
 	public interface _DSpectra
 	{
 		/// <summary>
-		/// Activate returns bool; the shown code does not say what a false result means.
+		/// Returns whether activation succeeded.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
 		[DispId(5)]
